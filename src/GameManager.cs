@@ -317,6 +317,8 @@ public class GameManager : MonoBehaviour
 
         BackgroundSpawnArea.Initiates.RestartTimerForColorChange();
 
+        StartCoroutine(CameraZoomIn());
+
         // The record icon shows only when the score is strictly greater than the saved best; an
         // equal score does not count.
         RecordImage.enabled = _score > PrefabController.GetScoreForGameType(CONSTANTS.GameType.Hockey);
