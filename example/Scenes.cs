@@ -140,6 +140,12 @@ public static class Scenes
         SoundButton("Sound", ControllButton.ControllParametr.Noisly);
         SoundButton("All", ControllButton.ControllParametr.All);
 
+        Make("GameServices").AddComponent<GooglePlayGamesServicesManager>();
+        var menu = Make("MenuController").AddComponent<MenuController>();
+        Button("Achievements", menu.ShowAchievements);
+        Button("Leaderboard", menu.ShowLeaderboard);
+        Button("Restore", menu.RestorePurchases);
+
         var title = Make("Title").AddComponent<MultyLanguageText>();
         title.EnglishLanguage = "Hockey runner";
         title.RussianLanguage = "Хоккейный забег";

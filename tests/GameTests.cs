@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Assets.Scripts.Core;
 using Assets.Scripts.Core.InternalControllers;
@@ -19,30 +17,6 @@ public class GameTests : EngineTest
     private static bool[] GatesShown
     {
         get { return GameObject.FindGameObjectsWithTag("Gate").Select(gate => gate.activeSelf).ToArray(); }
-    }
-
-    // What the events print: the scripts' and stand-ins' own lines.
-    protected static string Run(params string[] events)
-    {
-        var printed = new StringWriter();
-        var console = Console.Out;
-        Console.SetOut(printed);
-        try
-        {
-            foreach (var line in events) Assert.Null(Events.Handle(line));
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return printed.ToString();
-    }
-
-    // Loads the scenes as the start does and lets the loading screen hand over to Runner.
-    protected static string Start()
-    {
-        Scenes.Open();
-        return Run("wait 1");
     }
 
     [Fact]
