@@ -24,7 +24,8 @@ public static class Events
         switch (words.Length > 0 ? words[0] : string.Empty)
         {
             case "click":
-                var button = GameObject.Find(name) == null ? null : GameObject.Find(name).GetComponent<Button>();
+                var clicked = GameObject.Find(name);
+                var button = clicked == null ? null : clicked.GetComponent<Button>();
                 if (button == null) return "no button " + name;
                 button.onClick.Invoke();
                 break;

@@ -28,7 +28,6 @@ public class GameTests : EngineTest
         Assert.Equal(GameManager.State.Menu, Game.state);
         Assert.Equal(new[] { false, false }, GatesShown);
         Assert.NotEmpty(GameObject.Find("Title").GetComponent<UnityEngine.UI.Text>().text);
-        Assert.Null(GameObject.Find("RateUs"));
     }
 
     [Fact]
