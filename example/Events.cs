@@ -58,7 +58,7 @@ public static class Events
         var game = GameManager.Initiates;
         if (game == null) return view;
 
-        var gates = GameObject.FindGameObjectsWithTag("Gate");
+        var gates = Scenes.Gates;
         var player = GameObject.FindWithTag("Player").transform.localPosition;
         view += FormattableString.Invariant($" | state {game.state} | camera {GameObject.FindWithTag("MainCamera").GetComponent<Camera>().orthographicSize:0.##}")
             + $" | gates shown {gates.Count(gate => gate.activeSelf)} of {gates.Length} | enemies {Object.FindObjectsOfType<EnemyMovingScript>().Length}"

@@ -12,6 +12,9 @@ public static class Scenes
 {
     public static readonly string[] Names = { "Loading", "Runner" };
 
+    // The Runner's gates, hidden ones too, as the editor's hierarchy shows them.
+    public static GameObject[] Gates;
+
     public static void Open()
     {
         Host.StartScenes((Names[0], BuildLoading), (Names[1], BuildRunner));
@@ -78,8 +81,7 @@ public static class Scenes
         player.AddComponent<Collider2D>();
         player.AddComponent<PlayerController>().HockeyPuckCurrent = puck;
         player.transform.localPosition = new Vector3(0, -6, 0);
-        Gate(true);
-        var spawnedGate = Gate(false);
+        Gates = new[] { Gate(true), Gate(false) };
         Make("Plane", "Plane");
 
         var background = Make("Background");
@@ -100,7 +102,7 @@ public static class Scenes
         enemies.SpawnMaxX = 5;
         enemies.SpawnY = 12;
         var gates = Make("GateSpawner").AddComponent<GateSpawnController>();
-        gates.Gate = spawnedGate;
+        gates.Gate = Gates[1];
         gates.MinX = -4;
         gates.MaxX = 4;
 

@@ -14,6 +14,7 @@ public class GameManager : MonoBehaviour
 {
     private Vector3 _playerStartPosition;
     private GameObject _player;
+    private GameObject[] _gates;
 
     public SpriteRenderer SpriteRendererForDeath;
     public List<AudioClip> AudioSourcesOrgan;
@@ -82,6 +83,8 @@ public class GameManager : MonoBehaviour
 	#region Score
 
     private int _score;
+    private int _scoreCounted;
+    private int _bestResultBeforeRun;
 
     public void AddScore()
     {
@@ -122,8 +125,9 @@ public class GameManager : MonoBehaviour
         // there.
         _playerStartPosition = _player.transform.localPosition;
 
-       	// Gates start hidden and are only shown by Play or Continue.
-       	GameObject[] gates = GameObject.FindGameObjectsWithTag("Gate");
+       	// Gates start hidden and are only shown by Play or Continue, through the ones kept here:
+       	// a tag search finds no hidden object.
+       	GameObject[] gates = _gates = GameObject.FindGameObjectsWithTag("Gate");
        	if (gates != null)
        		for (int i = 0; i < gates.Length; i++)
             {
@@ -191,9 +195,10 @@ public class GameManager : MonoBehaviour
             return;
 
         SpriteRendererForDeath.color = new Color(1, 1, 1, 1);
-        // The score is saved here before FinishGame compares against it, so a new record is read
-        // from this saved value.
-        PrefabController.SetScoreForGameType(CONSTANTS.GameType.Hockey,  _score);
+        // The score is saved here; FinishGame compares against the best from before the run. Goals
+        // counted by a loss before a continue are not added to the total again.
+        PrefabController.SetScoreForGameType(CONSTANTS.GameType.Hockey,  _score, _scoreCounted);
+        _scoreCounted = _score;
         state = State.Lose;
         _player.GetComponent<PlayerController>().RestartHero();
 
@@ -280,7 +285,7 @@ public class GameManager : MonoBehaviour
 
     private void Continue()
     {
-        GameObject[] gates = GameObject.FindGameObjectsWithTag("Gate");
+        GameObject[] gates = _gates;
         if (gates != null)
             for (int i = 0; i < gates.Length; i++)
             {
@@ -319,10 +324,10 @@ public class GameManager : MonoBehaviour
 
         StartCoroutine(CameraZoomIn());
 
-        // The record icon shows only when the score is strictly greater than the saved best; an
-        // equal score does not count.
-        RecordImage.enabled = _score > PrefabController.GetScoreForGameType(CONSTANTS.GameType.Hockey);
-		TextViewBestResult.text = string.Empty + PrefabController.GetScoreForGameType(CONSTANTS.GameType.Hockey);
+        // The record icon shows only when the score is strictly greater than the best from before
+        // the run; an equal score does not count. With no saved best the label shows 0.
+        RecordImage.enabled = _score > _bestResultBeforeRun;
+		TextViewBestResult.text = string.Empty + System.Math.Max(0, PrefabController.GetScoreForGameType(CONSTANTS.GameType.Hockey));
        
         GameObject[] gates = GameObject.FindGameObjectsWithTag("Gate");
        	if (gates != null)
@@ -341,7 +346,7 @@ public class GameManager : MonoBehaviour
 
     public void Play()
     {
-       	GameObject[] gates = GameObject.FindGameObjectsWithTag("Gate");
+       	GameObject[] gates = _gates;
        	if (gates != null)
        		for (int i = 0; i < gates.Length; i++)
             {
@@ -374,6 +379,8 @@ public class GameManager : MonoBehaviour
 
         // The score is reset before the labels below are refreshed, so they all show 0.
         _score = 0;
+        _scoreCounted = 0;
+        _bestResultBeforeRun = PrefabController.GetScoreForGameType(CONSTANTS.GameType.Hockey);
 
         EnemySpawnController.Initiates.ReSkin();
 

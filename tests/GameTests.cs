@@ -16,7 +16,7 @@ public class GameTests : EngineTest
 
     private static bool[] GatesShown
     {
-        get { return GameObject.FindGameObjectsWithTag("Gate").Select(gate => gate.activeSelf).ToArray(); }
+        get { return Scenes.Gates.Select(gate => gate.activeSelf).ToArray(); }
     }
 
     [Fact]
@@ -37,7 +37,7 @@ public class GameTests : EngineTest
         Run("click Play");
         Assert.Equal(GameManager.State.Game, Game.state);
         Assert.Equal(new[] { true, true }, GatesShown);
-        Assert.False(GameObject.FindWithTag("Plane").activeSelf);
+        Assert.Null(GameObject.FindWithTag("Plane"));
         Assert.Equal("0", Game.TextViewScoreBestResult.text);
         Assert.Contains(Game.GetComponent<AudioSource>().clip, Game.AudioSourcesOrgan);
         Assert.True(Game.GetComponent<AudioSource>().isPlaying);
@@ -68,6 +68,9 @@ public class GameTests : EngineTest
         Assert.Equal(new[] { false, false }, GatesShown);
         Assert.Equal(13f, CameraSize);
 
+        Run("click Menu");
+        Assert.True(Game.RecordImage.enabled);
+
         Run("click Play");
         Assert.Empty(UnityEngine.Object.FindObjectsOfType<EnemyMovingScript>());
     }
@@ -76,7 +79,7 @@ public class GameTests : EngineTest
     public void ContinueAfterTheVideoAndTheNextLossIsFinal()
     {
         Start();
-        Run("click Play", "wait 3.1", "touch Enemy(Clone) Player");
+        Run("click Play", "touch Puck Gate", "wait 3.1", "touch Enemy(Clone) Player");
         GameObject.Find("Player").transform.localPosition = new Vector3(3, 2, 0);
 
         Assert.Contains("Video ad shown", Run("click Continue"));
@@ -98,6 +101,7 @@ public class GameTests : EngineTest
         PrefabController.SetNoAdsItem(true);
         Assert.DoesNotContain("Interstitial", Run("wait 3.1", "touch Enemy(Clone) Player"));
         Assert.True(Game.LoseFinishPanel.activeSelf);
+        Assert.Equal(1, PrefabController.GetAllPoints());
     }
 
     [Fact]
@@ -107,7 +111,7 @@ public class GameTests : EngineTest
         var background = GameObject.Find("Background").GetComponent<SpriteRenderer>();
         Run("click Play", "touch Puck Gate", "wait 4", "key Escape");
         Assert.Equal(GameManager.State.Menu, Game.state);
-        Assert.Equal("-1", Game.TextViewBestResult.text);
+        Assert.Equal("0", Game.TextViewBestResult.text);
         Assert.True(Game.RecordImage.enabled);
         Assert.Equal(new[] { true, false }, GatesShown);
         Assert.Equal(9f, CameraSize, 3);

@@ -102,10 +102,11 @@ namespace Assets.Scripts.Core.InternalControllers
         }
 
         //задать результат для игрового режима
-        public static void SetScoreForGameType(CONSTANTS.GameType gameType,int score)
+        public static void SetScoreForGameType(CONSTANTS.GameType gameType,int score, int scoreCounted = 0)
         {
-            // Every score adds to the total, even when it is not a new best.
-            PrefabController.AddAllPoints(score);
+            // Every score adds to the total, even when it is not a new best; the part of it that an
+            // earlier save already counted is left out.
+            PrefabController.AddAllPoints(score - scoreCounted);
 
             if (GetScoreForGameType(gameType) < score)
             {
