@@ -15,7 +15,7 @@ namespace Assets.Scripts.Core.InternalControllers
             }
         }
 
-        public static InternetController GetDisplayController()
+        public static InternetController GetInternetController()
         {
             return _initiates;
         }
